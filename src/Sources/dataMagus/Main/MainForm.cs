@@ -445,6 +445,7 @@ namespace dataMagus.Main
 
 					CurrentFilePath = openFileDialog.FileName;
 
+					schemaComboBox.SelectedIndex = -1;
 					schemaComboBox.SelectedIndex = 0;
 					notationComboBox.SelectedIndex = 0;
 				}
@@ -517,6 +518,8 @@ namespace dataMagus.Main
 			{
 				CurrentFilePath = string.Empty;
 				DataContainer.Instance.Exchange(new LogicalSchema(), new PhysicalItemContainer());
+				schemaComboBox.SelectedIndex = -1;
+				schemaComboBox.SelectedIndex = 0;
 			}
 			catch(Exception ex)
 			{
