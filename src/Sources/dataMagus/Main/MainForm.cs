@@ -85,7 +85,7 @@ namespace dataMagus.Main
 				}
 				else if(designerSchemaControl.Schema is Common.Physical.Objectoriented.PhysicalObjectorientedSchema)
 				{
-					generatorType = typeof(Common.PlugIn.Generator.IObjectorientedGenerator);
+					generatorType = typeof(IObjectorientedGenerator);
 				}
 				else
 				{
@@ -127,7 +127,7 @@ namespace dataMagus.Main
 		{
 			try
 			{
-				dataMagus.Forms.AboutForm af = new dataMagus.Forms.AboutForm();
+				AboutForm af = new AboutForm();
 				af.ShowDialog();
 			}
 			catch(Exception ex)
@@ -531,10 +531,10 @@ namespace dataMagus.Main
 		{
 			try
 			{
-				string ba = Thread.GetDomain().BaseDirectory;
+				string baseDirectory = Thread.GetDomain().BaseDirectory;
 				string filename = _otherResManager.GetString("ManualFilename");
 				
-				Process.Start(System.IO.Path.Combine(ba, filename));
+				Process.Start(Path.Combine(baseDirectory, filename));
 			}
 			catch(Exception ex)
 			{
@@ -608,7 +608,7 @@ namespace dataMagus.Main
 		{
 			try
 			{
-				dataMagus.Main.ImageSizeForm isf = new ImageSizeForm();
+				ImageSizeForm isf = new ImageSizeForm();
 				DialogResult dr = isf.ShowDialog();
 				
 				if(DialogResult.OK == dr)
